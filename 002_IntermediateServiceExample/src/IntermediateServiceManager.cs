@@ -1,0 +1,38 @@
+using System;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+
+namespace IntermediateServiceExample
+{
+    /// <summary>
+    /// AddressFilterMode.Any accepts messages whose To header names the destination rather than
+    /// this service, so forwarded traffic is not rejected.
+    /// </summary>
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, AddressFilterMode = AddressFilterMode.Any)]
+    public class IntermediateServiceManager : IIntermediateServiceContract
+    {
+        public Message ProcessMessage(Message requestMessage)
+        {
+            // "client" names an endpoint in configuration; a new factory is built on every call.
+            ChannelFactory<IIntermediateServiceContract> channelFactory =
+                new ChannelFactory<IIntermediateServiceContract>("client");
+
+            IIntermediateServiceContract destinationServiceChannel = channelFactory.CreateChannel();
+
+            // Channels from ChannelFactory implement IClientChannel, so the cast yields the
+            // destination address for logging.
+            IClientChannel channel = destinationServiceChannel as IClientChannel;
+
+            Console.WriteLine(string.Format("Request received at {0}, to {1}",
+                DateTime.Now, channel.RemoteAddress.Uri.AbsoluteUri));
+
+            // Call destination service
+            Message reply = destinationServiceChannel.ProcessMessage(requestMessage);
+
+            // Print to console
+            Console.WriteLine(string.Format("Reply received at {0}", DateTime.Now));
+            Console.WriteLine();
+            return reply;
+        }
+    }
+}
