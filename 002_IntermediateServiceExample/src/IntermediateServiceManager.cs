@@ -26,13 +26,19 @@ namespace IntermediateServiceExample
             Console.WriteLine(string.Format("Request received at {0}, to {1}",
                 DateTime.Now, channel.RemoteAddress.Uri.AbsoluteUri));
 
+            // Mono's HTTP channel sends to the To header, which still names this service.
+            requestMessage.Headers.To = channel.RemoteAddress.Uri;
+            // Mono would copy the incoming HTTP headers, whose Expect: 100-continue then throws.
+            requestMessage.Properties.Remove(HttpRequestMessageProperty.Name);
+
             // Call destination service
             Message reply = destinationServiceChannel.ProcessMessage(requestMessage);
 
             // Print to console
             Console.WriteLine(string.Format("Reply received at {0}", DateTime.Now));
             Console.WriteLine();
-            return reply;
+            // Mono reads the reply again after writing it, so hand back a buffered copy.
+            return reply.CreateBufferedCopy(int.MaxValue).CreateMessage();
         }
     }
 }
