@@ -31,8 +31,20 @@ namespace IntermediateServiceExample
             // Mono would copy the incoming HTTP headers, whose Expect: 100-continue then throws.
             requestMessage.Properties.Remove(HttpRequestMessageProperty.Name);
 
-            // Call destination service
-            Message reply = destinationServiceChannel.ProcessMessage(requestMessage);
+            // Call destination service, then close the channel and its factory, or abort them if the call fails
+            Message reply;
+            try
+            {
+                reply = destinationServiceChannel.ProcessMessage(requestMessage);
+                channel.Close();
+                channelFactory.Close();
+            }
+            catch
+            {
+                channel.Abort();
+                channelFactory.Abort();
+                throw;
+            }
 
             // Print to console
             Console.WriteLine(string.Format("Reply received at {0}", DateTime.Now));

@@ -13,9 +13,9 @@ namespace Client
             while (true)
             {
                 // Upper-casing makes the commands case-insensitive. At end of input ReadLine
-                // returns null, so ToUpper throws.
-                str = Console.ReadLine().ToUpper();
-                if (str == "EXIT")
+                // returns null, which exits like EXIT.
+                str = Console.ReadLine()?.ToUpper();
+                if (str == null || str == "EXIT")
                 {
                     return;
                 }
