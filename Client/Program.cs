@@ -6,24 +6,22 @@ namespace Client
     {
         private static void Main(string[] args)
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string command = string.Empty;
             Console.WriteLine("Please enter exit to exit.");
             Console.WriteLine("Please enter send to send the request.");
             while (true)
             {
                 // Upper-casing makes the commands case-insensitive. At end of input ReadLine
                 // returns null, which exits like EXIT.
-                str = Console.ReadLine()?.ToUpper();
-                if (str == null || str == "EXIT")
+                command = Console.ReadLine()?.ToUpper();
+                if (command == null || command == "EXIT")
                 {
                     return;
                 }
-                if (str == "SEND")
+                if (command == "SEND")
                 {
                     Console.WriteLine("Please enter the text to send");
-                    str2 = m_poxy.VerifyMessage(Console.ReadLine());
-                    Console.WriteLine(str2);
+                    Console.WriteLine(m_proxy.VerifyMessage(Console.ReadLine()));
                 }
             }
         }
@@ -32,6 +30,6 @@ namespace Client
         /// constructor requires exactly one client endpoint for this contract in the application
         /// configuration.
         /// </summary>
-        public static Client.TargetServiceClient.TargetServiceContractClient m_poxy = new Client.TargetServiceClient.TargetServiceContractClient();
+        public static Client.TargetServiceClient.TargetServiceContractClient m_proxy = new Client.TargetServiceClient.TargetServiceContractClient();
     }
 }
